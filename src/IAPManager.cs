@@ -101,6 +101,7 @@ public class IAPManager : MonoBehaviour, IStoreListener {
 
 
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + 1000);
 
 		}else if (String.Equals (args.purchasedProduct.definition.id, PRODUCT_REMOVE_ADS, StringComparison.Ordinal)) {
 			Debug.Log (string.Format ("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
