@@ -329,7 +329,7 @@ namespace UnityEngine
 				finally { building = false; }
 				foreach (var go in GameObject.all.Skip(first).ToList())
 					if (go.activeSelf && !go.destroyed)
-						foreach (var c in go.components.ToList()) Enable(c);
+						foreach (var c in go.components.Where(c => !c.awoken).ToList()) Enable(c);
 			}
 			foreach (var mb in Behaviours().Where(b => !b.started).ToList())
 				if (Live(mb) && !mb.started)
@@ -385,9 +385,12 @@ namespace UnityEngine
 
 		internal static void Enable(Component c)
 		{
-			if (c.awoken || c.destroyed || !c.gameObject.activeSelf || c is not MonoBehaviour mb) return;
-			c.awoken = true;
-			Send(mb, "Awake");
+			if (c.destroyed || !c.gameObject.activeSelf || c is not MonoBehaviour mb) return;
+			if (!c.awoken)
+			{
+				c.awoken = true;
+				Send(mb, "Awake");
+			}
 			if (mb.enabled && Live(mb)) Send(mb, "OnEnable");
 		}
 
