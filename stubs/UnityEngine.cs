@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		public static void DestroyImmediate(Object obj)
 		{
-			var go = (obj as Component)?.gameObject ?? (GameObject)obj;
+			var go = (GameObject)obj;
 			go.destroyed = true;
 			GameObject.all.Remove(go);
 			foreach (var c in go.components.ToList())
@@ -214,7 +214,6 @@ namespace UnityEngine
 		internal static double now;
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
-		public static float time => (float)now;
 	}
 
 	public enum KeyCode { D, Escape }
