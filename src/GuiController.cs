@@ -482,6 +482,7 @@ public class GuiController : MonoBehaviour {
 				if(btnName == "NextMatch")
 				{
 					PlayerPrefs.SetInt("Match",2);
+					SceneManager.LoadScene("PaintballArea01");
 					Tournamentloading.SetActive(true);
 				}
 				//btn  next
@@ -497,6 +498,7 @@ public class GuiController : MonoBehaviour {
 			if(btnName == "NextMatch1")
 			{
 				PlayerPrefs.SetInt("Match",2);
+				SceneManager.LoadScene("PaintballArea01");
 				Tournamentloading.SetActive(true);
 			}
 			
@@ -505,6 +507,7 @@ public class GuiController : MonoBehaviour {
 			if(btnName == "NextMatch2")
 			{
 				PlayerPrefs.SetInt("Match",3);
+				SceneManager.LoadScene("PaintballArea01");
 				Tournamentloading.SetActive(true);
 			}
 			
@@ -513,6 +516,7 @@ public class GuiController : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("Match",4);
 				PlayerPrefs.SetInt("FinalMatch",1);
+				SceneManager.LoadScene("PaintballArea01");
 				Tournamentloading.SetActive(true);
 			}
 			
