@@ -209,7 +209,7 @@ public class GuiController : MonoBehaviour {
 				if(PlayerPrefs.GetInt("Match") == 3 && !isMissionCompleteApear)
 				{
 					isMissionCompleteApear = true;
-					Pole_BTeam.text = string.Empty +  Pole_BTeams[UnityEngine.Random.Range( 0,Pole_BTeams.Length - 1)];
+					Pole_BTeam.text = string.Empty +  Pole_BTeams[UnityEngine.Random.Range( 0,Pole_BTeams.Length)];
 					Invoke("MatchCompleteDialogueApear",1f);
 				}
 				
@@ -569,7 +569,7 @@ public class GuiController : MonoBehaviour {
 				var options = new ShowOptions {
 					resultCallback = HandleShowResult
 				};
-				if (UnityEngine.Advertisements.Advertisement.IsReady ()) {
+				if (UnityEngine.Advertisements.Advertisement.IsReady ("rewardedVideo")) {
 					//Show the video
 					Debug.Log ("My Unity Ad is shown!");
 					UnityEngine.Advertisements.Advertisement.Show ("rewardedVideo", options);
@@ -621,7 +621,6 @@ public class GuiController : MonoBehaviour {
 			case UnityEngine.Advertisements.ShowResult.Failed:
 				Debug.LogWarning ("Video failed to show.");
 				CloseDialogue ();
-				Congratulaion ();
 				break;
 			}
 		}
@@ -644,7 +643,7 @@ public class GuiController : MonoBehaviour {
 		var options = new ShowOptions {
 			resultCallback = HandleShowResult2
 		};
-		if (UnityEngine.Advertisements.Advertisement.IsReady ()) {
+		if (UnityEngine.Advertisements.Advertisement.IsReady ("rewardedVideo")) {
 			//Show the video
 			Debug.Log ("My Unity Ad is shown!");
 			UnityEngine.Advertisements.Advertisement.Show ("rewardedVideo", options);

@@ -55,7 +55,7 @@ public class SliderController : MonoBehaviour
     {
         
         totalScore.text = PlayerPrefs.GetInt("TotalCoins") + " ";
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady(zoneId))
         {
 			gos_Video.gameObject.SetActive(true);
         }
@@ -106,7 +106,7 @@ public class SliderController : MonoBehaviour
         // Shows the video at once if ready; otherwise closes every dialogue and shows the
         // not-available notice for two seconds. The loop after it only keeps the coroutine alive
         // until an ad becomes ready.
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady(zoneId))
         {
             
             Advertisement.Show(zoneId, options);
@@ -119,7 +119,7 @@ public class SliderController : MonoBehaviour
 
         }       
 
-        while (!Advertisement.IsReady())
+        while (!Advertisement.IsReady(zoneId))
         {
             yield return null; 
         }
@@ -140,8 +140,7 @@ public class SliderController : MonoBehaviour
         {
             case ShowResult.Finished:
 				// Writes the same purchase key that PlayerSelection_Script.showBIKEINFO reads, so
-				// the arena shows Play next time; a failed video shows the congratulation without
-				// unlocking.
+				// the arena shows Play next time; a failed video unlocks nothing.
 				PlayerPrefs.SetInt("isBIKE" + PlayerSelection_Script.BIKEIndex + "Purchased", 1);
                CloseDialogue();
                 Congratulaion();
@@ -152,7 +151,6 @@ public class SliderController : MonoBehaviour
             case ShowResult.Failed:
                 Debug.LogWarning("Video failed to show.");
 				 CloseDialogue();
-                Congratulaion();
                 break;
         }
 

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity Ads service (UnityEngine.Advertisements): it logs what it is asked. An ad
- * is ready only once Initialize was called; a shown video then reports Finished to the callback,
- * and Failed when nothing was initialized.
+ * is ready only once Initialize was called, on every placement; a shown video then reports Finished
+ * to the callback, and Failed when nothing was initialized or the video fails to play.
  */
 using System;
 
@@ -17,6 +17,7 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		internal static bool initialized;
+		internal static bool failsToPlay;
 
 		public static void Initialize(string gameId, bool testMode)
 		{
@@ -24,14 +25,14 @@ namespace UnityEngine.Advertisements
 			Debug.Log("Unity Ads: Initialize " + gameId);
 		}
 
-		public static bool IsReady() => initialized;
+		public static bool IsReady(string placementId = null) => initialized;
 
 		public static void Show() => Show(null, null);
 
 		public static void Show(string placementId, ShowOptions options)
 		{
 			Debug.Log("Unity Ads: Show " + placementId);
-			options?.resultCallback?.Invoke(initialized ? ShowResult.Finished : ShowResult.Failed);
+			options?.resultCallback?.Invoke(initialized && !failsToPlay ? ShowResult.Finished : ShowResult.Failed);
 		}
 	}
 }

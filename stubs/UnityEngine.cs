@@ -198,6 +198,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
+		// The host runs as a release player, not the editor or a development build.
+		public static bool isDebugBuild => false;
 		public static void Log(object message) => Console.WriteLine(message);
 		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
@@ -301,6 +303,7 @@ namespace UnityEngine
 			Time.now = 0;
 			Time.timeScale = 1;
 			Advertisements.Advertisement.initialized = false;
+			Advertisements.Advertisement.failsToPlay = false;
 			PlayerPrefs.Load(prefsFile);
 		}
 

@@ -19,8 +19,8 @@ public class MenuTests : GameTest
 		Assert.Equal("1", TextOf("healthtext"));
 		Assert.Contains("RateUs: show window", Log);
 		Run("key D");
-		Assert.Equal(50000, Pref("TotalCoins"));
-		Assert.False(PlayerPrefs.HasKey("freehealth"));
+		Assert.Equal(100, Pref("TotalCoins"));
+		Assert.True(PlayerPrefs.HasKey("freehealth"));
 		Run("call MainMenu_Script BtnController Play");
 		Assert.True(Active("loading"));
 		Assert.True(Active("Menu"));
@@ -99,7 +99,12 @@ public class MenuTests : GameTest
 		Assert.Equal("70 ", TextOf("totalScore"));
 		Assert.True(Active("gos_watchVideo"));
 		PlayerSelection_Script.BIKEIndex = 3;
+		Advertisement.failsToPlay = true;
 		Run("call SliderController WatchVideo 0");
+		Assert.Equal(0, Pref("isBIKE3Purchased"));
+		Assert.False(Active("gos_Cong"));
+		Advertisement.failsToPlay = false;
+		Run("call SliderController VideoDialogue", "call SliderController WatchVideo 0");
 		Assert.Equal(1, Pref("isBIKE3Purchased"));
 		Assert.False(Active("gos_watchVideo"));
 		Assert.True(Active("gos_Cong"));

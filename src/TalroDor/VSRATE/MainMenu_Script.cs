@@ -57,8 +57,8 @@ public class MainMenu_Script : MonoBehaviour {
 			if(!IAPManager.Instance.IsRemoveAds)
 			{
 			GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().RequestInterstitial();
-			GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowBannerAds();
 				GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().DestroyBanner();
+			GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowBannerAds();
 				// Chartboost runs on even counts only, e.g. the 2nd and 4th menu start; the
 				// one-second Invoke gives the cache request time before ChartboostAds shows it.
 				if (counter % 2 == 0) {
@@ -79,7 +79,7 @@ public class MainMenu_Script : MonoBehaviour {
 		// the menu.
 		Time.timeScale = 1;
 		
-		if(Input.GetKeyDown(KeyCode.D))
+		if(Debug.isDebugBuild && Input.GetKeyDown(KeyCode.D))
 		{
 			PlayerPrefs.DeleteAll();
 				PlayerPrefs.SetInt ("TotalCoins", 50000);
@@ -160,7 +160,7 @@ public class MainMenu_Script : MonoBehaviour {
 		
 		ShowOptions options = new ShowOptions();
 		options.resultCallback = HandleShowResult;
-             if (Advertisement.IsReady())
+             if (Advertisement.IsReady(zoneId))
              {
 			Debug.Log("My Unity Ad is shown!");
                 // Ad successfully loaded, show it
@@ -180,7 +180,7 @@ public class MainMenu_Script : MonoBehaviour {
 			{
 			ShowOptions options = new ShowOptions();
 			options.resultCallback = HandleShowResult2;
-			if (Advertisement.IsReady())
+			if (Advertisement.IsReady(zoneId))
 			{
 			Debug.Log("My Unity Ad is shown!");
 				// Ad successfully loaded, show it
@@ -200,7 +200,7 @@ public class MainMenu_Script : MonoBehaviour {
 			gos_VideoNotAvaiable.SetActive(false);
 			// The shop video button is hidden by scaling it to zero, but only while its scale
 			// still equals the exact value tested here.
-			if(GameObject.Find("shopWatchVideo").transform.localScale == new Vector3(0.7470846f,0.7288626f , 0f))
+			if(GameObject.Find("shopWatchVideo") != null && GameObject.Find("shopWatchVideo").transform.localScale == new Vector3(0.7470846f,0.7288626f , 0f))
 			{
 				GameObject.Find("shopWatchVideo").transform.localScale = new Vector2(0,0);
 			}
@@ -211,7 +211,7 @@ public class MainMenu_Script : MonoBehaviour {
         switch (result) {
 			case ShowResult.Finished:
 				// Example: a button passing 100 with 250 coins stored leaves 350; a skipped video
-				// gives nothing, and a failed one shows the congratulation without coins.
+				// gives nothing, and neither does a failed one.
 				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + cashAdded);
 				CloseDialogue();
 				Congratulaion();
@@ -222,7 +222,6 @@ public class MainMenu_Script : MonoBehaviour {
             case ShowResult.Failed:
                 Debug.LogWarning("Video failed to show.");
 				CloseDialogue();
-				Congratulaion();
                 break;
         }
 		}
@@ -239,7 +238,6 @@ public class MainMenu_Script : MonoBehaviour {
 		case ShowResult.Failed:
 			Debug.LogWarning("Video failed to show.");
 			CloseDialogue();
-			Congratulaion();
 			break;
 		}
 	}
