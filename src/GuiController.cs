@@ -24,7 +24,7 @@ public class GuiController : MonoBehaviour {
 	
 	public GameObject bombDefuse;
 	public Transform[]bombPos;
-	private bool bombActice=false;
+	private bool bombActive=false;
 	public int pubRemain;
 	
 	/// <summary>
@@ -69,7 +69,7 @@ public class GuiController : MonoBehaviour {
 	public Text enemiesText;
 	//mission complete text objects
 
-	private bool isMissionCompleteApear = false;
+	private bool isMissionCompleteAppeared = false;
 	private int remain;
 
 
@@ -96,13 +96,13 @@ public class GuiController : MonoBehaviour {
 		Time.timeScale=1;
 		
 		bombsDefused=0;
-		bombActice=false;
+		bombActive=false;
 		allDefused=false;
 
 		pause=false;
 		gameOver=false;
 		missionComplete=false;
-		isMissionCompleteApear = false;
+		isMissionCompleteAppeared = false;
 
 
 		isWatchVideoShown = false;
@@ -192,59 +192,59 @@ public class GuiController : MonoBehaviour {
 			if(WeaponCaches.game_ModeSelected =="TournamentMode")
 			{
 				//1
-				if(PlayerPrefs.GetInt("Match") == 1 && !isMissionCompleteApear)
+				if(PlayerPrefs.GetInt("Match") == 1 && !isMissionCompleteAppeared)
 				{
-					isMissionCompleteApear = true;
-					Invoke("MatchCompleteDialogueApear",1f);
+					isMissionCompleteAppeared = true;
+					Invoke("MatchCompleteDialogueAppear",1f);
 				}
 				
 				//2
-				if(PlayerPrefs.GetInt("Match") == 2 && !isMissionCompleteApear)
+				if(PlayerPrefs.GetInt("Match") == 2 && !isMissionCompleteAppeared)
 				{
-					isMissionCompleteApear = true;
-					Invoke("MatchCompleteDialogueApear",1f);
+					isMissionCompleteAppeared = true;
+					Invoke("MatchCompleteDialogueAppear",1f);
 				}
 				
 				//3
-				if(PlayerPrefs.GetInt("Match") == 3 && !isMissionCompleteApear)
+				if(PlayerPrefs.GetInt("Match") == 3 && !isMissionCompleteAppeared)
 				{
-					isMissionCompleteApear = true;
-					Pole_BTeam.text = string.Empty +  Pole_BTeams[UnityEngine.Random.Range( 0,Pole_BTeams.Length)];
-					Invoke("MatchCompleteDialogueApear",1f);
+					isMissionCompleteAppeared = true;
+					Pole_BTeam.text = Pole_BTeams[UnityEngine.Random.Range( 0,Pole_BTeams.Length)];
+					Invoke("MatchCompleteDialogueAppear",1f);
 				}
 				
 				//complete tournament
-				if(PlayerPrefs.GetInt("FinalMatch") == 1 && !isMissionCompleteApear)
+				if(PlayerPrefs.GetInt("FinalMatch") == 1 && !isMissionCompleteAppeared)
 				{
-					isMissionCompleteApear = true;
-					Invoke("FinalMatchCompleteDialogueApear",1f);
+					isMissionCompleteAppeared = true;
+					Invoke("FinalMatchCompleteDialogueAppear",1f);
 				}
 			}
 			else
 			{
 				PausePanel.SetActive(false);
 				GamePlayPanel.SetActive(false);
-				if(!isMissionCompleteApear)
+				if(!isMissionCompleteAppeared)
 				{
-					isMissionCompleteApear = true;
-					Invoke("MissionCompleteDialogueApear",1f);
+					isMissionCompleteAppeared = true;
+					Invoke("MissionCompleteDialogueAppear",1f);
 				}
 			}
 		}
 		//mission complete
 	}
 	
-	void MissionCompleteDialogueApear()
+	void MissionCompleteDialogueAppear()
 	{
 		MissionCompletePanel.SetActive(true);
 	}
 	
-	void MatchCompleteDialogueApear()
+	void MatchCompleteDialogueAppear()
 	{
 		MatchCompletePanel.SetActive(true);
 	}
 	
-	void FinalMatchCompleteDialogueApear()
+	void FinalMatchCompleteDialogueAppear()
 	{
 		FinalMatchCompletePanel.SetActive(true);
 	}
@@ -569,10 +569,10 @@ public class GuiController : MonoBehaviour {
 				var options = new ShowOptions {
 					resultCallback = HandleShowResult
 				};
-				if (UnityEngine.Advertisements.Advertisement.IsReady ("rewardedVideo")) {
+				if (UnityEngine.Advertisements.Advertisement.IsReady (zoneId)) {
 					//Show the video
 					Debug.Log ("My Unity Ad is shown!");
-					UnityEngine.Advertisements.Advertisement.Show ("rewardedVideo", options);
+					UnityEngine.Advertisements.Advertisement.Show (zoneId, options);
 				} else {
 					
 					CloseDialogue ();
@@ -643,10 +643,10 @@ public class GuiController : MonoBehaviour {
 		var options = new ShowOptions {
 			resultCallback = HandleShowResult2
 		};
-		if (UnityEngine.Advertisements.Advertisement.IsReady ("rewardedVideo")) {
+		if (UnityEngine.Advertisements.Advertisement.IsReady (zoneId)) {
 			//Show the video
 			Debug.Log ("My Unity Ad is shown!");
-			UnityEngine.Advertisements.Advertisement.Show ("rewardedVideo", options);
+			UnityEngine.Advertisements.Advertisement.Show (zoneId, options);
 		} else {
 			VideoNotAvaiable.gameObject.SetActive (true);
 			Invoke ("VideoNotShow", 2);

@@ -189,7 +189,7 @@ public class Spawner : MonoBehaviour {
 
         for(; i < randomNumbers.Length; ++i)
         {
-            bool collison = false;
+            bool collision = false;
             int random = UnityEngine.Random.Range(0, genPos);
             randomNumbers[i] = random;
 
@@ -197,11 +197,11 @@ public class Spawner : MonoBehaviour {
             {
                 if(randomNumbers[j]== randomNumbers[i])
                 {
-                    collison = true;
+                    collision = true;
                     break;
                 }
             }
-            if(collison)
+            if(collision)
             {
                 // Steps back so that the loop's ++i retries the same slot.
                 i--;
@@ -213,7 +213,7 @@ public class Spawner : MonoBehaviour {
     {
         Debug.Log("score :" + score);
         GameObject parent = GameObject.Find("CF2-Panel");
-		GameObject score1 = Instantiate (txt_score_Prefab) as GameObject;
+		GameObject score1 = Instantiate (txt_score_Prefab);
 		score1.transform.SetParent(parent.transform);
         // Banks the score into the saved coin total as well as showing it.
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + score);

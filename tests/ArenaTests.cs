@@ -1,4 +1,4 @@
-// The arena scenes' jobs: HUD and panels, mission timer and end, rewards, spawning, level events.
+// What the arena scenes do: HUD and panels, mission timer and end, rewards, spawning, level events.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;

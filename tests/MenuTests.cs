@@ -1,4 +1,4 @@
-// The Menu scene's jobs: main menu, arena selection, purchase popup, slider controller, shop and
+// What the Menu scene does: main menu, arena selection, purchase popup, slider controller, shop and
 // modes, loading.
 using TalroDor.VSRATE;
 using UnityEngine;

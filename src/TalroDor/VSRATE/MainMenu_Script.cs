@@ -119,15 +119,13 @@ public class MainMenu_Script : MonoBehaviour {
 		break;
 		case "More":
 			{
-				string url = "https://play.google.com/store/apps/developer?id=Sample+Games";
-				Application.OpenURL (url);
+				Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Games");
 			}	
 			
 		break;
 		case "privacy":
 			{
-				string url2 = "http://www.samplegames.example/privacy.htm";
-				Application.OpenURL(url2);
+				Application.OpenURL("http://www.samplegames.example/privacy.htm");
 			}
 			
 			break;
@@ -164,7 +162,7 @@ public class MainMenu_Script : MonoBehaviour {
              {
 			Debug.Log("My Unity Ad is shown!");
                 // Ad successfully loaded, show it
-                Advertisement.Show("rewardedVideo", options);
+                Advertisement.Show(zoneId, options);
              }
              else
              {
@@ -184,7 +182,7 @@ public class MainMenu_Script : MonoBehaviour {
 			{
 			Debug.Log("My Unity Ad is shown!");
 				// Ad successfully loaded, show it
-				Advertisement.Show("rewardedVideo", options);
+				Advertisement.Show(zoneId, options);
 			}
 			else
 			{
